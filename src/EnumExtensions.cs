@@ -48,7 +48,7 @@ namespace PDFIndexJoin
                 {
                     // DescriptionAttributeが付与されていないものに対しては
                     // 名前で判定する
-                    if (field.Name == description) 
+                    if (attribute == null && field.Name == description)
                         return (TEnum)field.GetValue(null);
                 }
             }
