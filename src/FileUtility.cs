@@ -465,6 +465,9 @@ namespace PDFIndexJoin
                     using (var bmp = new Bitmap(tiff))
                     using (var ms = new MemoryStream())
                     {
+                        // コピーはフレームの DPI を持たないので、フレームの DPI を付け直す
+                        bmp.SetResolution(tiff.HorizontalResolution, tiff.VerticalResolution);
+
                         // 一時的にPNG形式でメモリに保存
                         bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
                         ms.Position = 0;
@@ -478,7 +481,8 @@ namespace PDFIndexJoin
                             pdfPage.Width = bmp.Width * 72.0 / bmp.HorizontalResolution;
                             pdfPage.Height = bmp.Height * 72.0 / bmp.VerticalResolution;
 
-                            gfx.DrawImage(xImg, 0, 0);
+                            // PNG に DPI が残らない環境もあるので、ページの大きさに合わせて描く
+                            gfx.DrawImage(xImg, 0, 0, pdfPage.Width.Point, pdfPage.Height.Point);
                         }
                     }
                 }

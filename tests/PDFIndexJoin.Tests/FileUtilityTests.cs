@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
@@ -110,6 +111,21 @@ namespace PDFIndexJoin.Tests
             {
                 var sizes = document.Pages.Cast<PdfPage>().Select(p => new[] { Math.Round(p.Width.Point), Math.Round(p.Height.Point) });
                 Assert.Equal(new[] { new double[] { width1, height1 }, new double[] { width2, height2 } }, sizes);
+            }
+        }
+
+        [Fact]
+        public void ConvertTiffToPdf2_DrawsEachFrameOverPageOfItsDpi()
+        {
+            var pdf = Path.Combine(_folder, "scan2.pdf");
+            FileUtility.ConvertTiffToPdf2("TwoFrames.tiff", pdf);
+
+            using (var document = PdfReader.Open(pdf, PdfDocumentOpenMode.Import))
+            {
+                // ページの大きさと、画像を置く命令 (幅 0 0 高さ x y cm)
+                var pages = document.Pages.Cast<PdfPage>().Select(p => Math.Round(p.Width.Point) + "x" + Math.Round(p.Height.Point) + ": "
+                    + Regex.Match(Encoding.ASCII.GetString(p.Contents.Elements.GetDictionary(0).Stream.UnfilteredValue), @"\S+ 0 0 \S+ \S+ \S+ cm").Value);
+                Assert.Equal(new[] { "144x72: 144 0 0 72 0 0 cm", "108x108: 108 0 0 108 0 0 cm" }, pages);
             }
         }
     }
