@@ -8,7 +8,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Image = System.Drawing.Image;
-using OuterImage = PdfSharp.Drawing.XImage;
 using PdfPage = PdfSharp.Pdf.PdfPage;
 using PdfDocument = PdfSharp.Pdf.PdfDocument;
 
@@ -364,7 +363,7 @@ namespace PDFIndexJoin
             // 5) 選択中のフレームをエンコードして PdfSharp に読み込ませる
             using var frameStream = EncodeFrame(tiff);
             using var gfx = XGraphics.FromPdfPage(page);
-            using var img = OuterImage.FromStream(frameStream);     // ← ここで初めて PdfSharp が読む
+            using var img = XImage.FromStream(frameStream);     // ← ここで初めて PdfSharp が読む
 
             gfx.DrawImage(img, offsetX, offsetY, drawWidthPt, drawHeightPt);
         }
@@ -399,7 +398,7 @@ namespace PDFIndexJoin
 
             using var frameStream = EncodeFrame(tiff);
             using var gfx = XGraphics.FromPdfPage(page);
-            using var img = OuterImage.FromStream(frameStream);
+            using var img = XImage.FromStream(frameStream);
 
             gfx.DrawImage(img, 0, 0, widthPt, heightPt);
         }
@@ -475,7 +474,7 @@ namespace PDFIndexJoin
                         var pdfPage = doc.AddPage();
 
                         using (var gfx = XGraphics.FromPdfPage(pdfPage))
-                        using (var xImg = OuterImage.FromStream(ms))
+                        using (var xImg = XImage.FromStream(ms))
                         {
                             // PDFページのサイズを画像に合わせて変更（DPIベース）
                             pdfPage.Width = bmp.Width * 72.0 / bmp.HorizontalResolution;
