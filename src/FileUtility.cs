@@ -185,11 +185,11 @@ namespace PDFIndexJoin
                 // Keys are written under HKEY_CURRENT_USER, so the association applies only to the
                 // current user and needs no administrator rights. The extension key must name the
                 // same fileType that holds the shell and icon keys.
-                using (var extensionkey = Registry.CurrentUser.CreateSubKey(@"Software\Classes\" + extension))
+                using (var extensionkey = Registry.CurrentUser.CreateSubKey(ClassesRoot + @"\" + extension))
                 {
                     extensionkey.SetValue("", fileType); // .pijset -> PDFIndexJoin.Settings
                 }
-                using (var typekey = Registry.CurrentUser.CreateSubKey(@"Software\Classes\" + fileType))
+                using (var typekey = Registry.CurrentUser.CreateSubKey(ClassesRoot + @"\" + fileType))
                 {
                     typekey.SetValue("", description); // 結合設定ファイル
                     using (var ickey = typekey.CreateSubKey("DefaultIcon"))
@@ -227,8 +227,8 @@ namespace PDFIndexJoin
             {
                 // With the second argument false, a key that is already absent does not throw, so
                 // disconnecting twice is harmless.
-                Registry.CurrentUser.DeleteSubKeyTree(@"Software\Classes\" + extension, false);
-                Registry.CurrentUser.DeleteSubKeyTree(@"Software\Classes\" + fileType, false);
+                Registry.CurrentUser.DeleteSubKeyTree(ClassesRoot + @"\" + extension, false);
+                Registry.CurrentUser.DeleteSubKeyTree(ClassesRoot + @"\" + fileType, false);
                 RefreshShell();
             }
             catch (Exception exp)
@@ -250,7 +250,7 @@ namespace PDFIndexJoin
         /// <returns></returns>
         public static bool IsAssociated(string extension, string fileType)
         {
-            using var key = Registry.CurrentUser.OpenSubKey(@"Software\Classes\" + extension);
+            using var key = Registry.CurrentUser.OpenSubKey(ClassesRoot + @"\" + extension);
             if (key == null)
                 return false;
             // Compares only the default value of the extension key and ignores case. It does not
