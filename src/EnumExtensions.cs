@@ -15,8 +15,8 @@ namespace PDFIndexJoin
         {
             // GetField returns null for a value that has no named member, such as a combined flag
             // like 3, and GetCustomAttribute then throws.
-            var getfield = value.GetType().GetField(value.ToString());
-            var attribute = Attribute.GetCustomAttribute(getfield, typeof(DescriptionAttribute));
+            var field = value.GetType().GetField(value.ToString());
+            var attribute = Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
 
             return (attribute as DescriptionAttribute)?.Description ?? value.ToString();
         }
