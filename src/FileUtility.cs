@@ -8,7 +8,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Image = System.Drawing.Image;
-using PdfPage = PdfSharp.Pdf.PdfPage;
 using PdfDocument = PdfSharp.Pdf.PdfDocument;
 
 using PdfSharp.Drawing;
@@ -46,7 +45,7 @@ namespace PDFIndexJoin
                 try
                 {
                     // ファイルオープン
-                    fs = (new FileStream(fileFullName, fileMode, fileAccess, fileShare));
+                    fs = new FileStream(fileFullName, fileMode, fileAccess, fileShare);
 
                     if (fs != null)
                     {
@@ -468,7 +467,7 @@ namespace PDFIndexJoin
                         bmp.SetResolution(tiff.HorizontalResolution, tiff.VerticalResolution);
 
                         // 一時的にPNG形式でメモリに保存
-                        bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                        bmp.Save(ms, ImageFormat.Png);
                         ms.Position = 0;
 
                         var pdfPage = doc.AddPage();
